@@ -210,6 +210,10 @@ public class MM_Manager : MonoBehaviour
 
 
 	}
+	public void levelquit_Ads()
+	{
+		LorroFenAdManager.Instance.ShowInterstitial("quit", false, null);
+	}
 	public void levelSelection_btn(int levelnumber)
 	{
 		lvlnumber = levelnumber;
