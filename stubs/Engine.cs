@@ -31,12 +31,9 @@ namespace UnityEngine
 			building = true;
 			scenes[index]();
 			building = false;
-			foreach (Transform root in roots.ToList())
+			foreach (Behaviour b in Behaviours(roots))
 			{
-				if (root.gameObject.activeSelf)
-				{
-					Enabled(root.gameObject);
-				}
+				Send(b, "OnEnable");
 			}
 		}
 
