@@ -39,10 +39,11 @@ public class MM_Manager : MonoBehaviour
 			unlockalllevelsbtn.SetActive(false);
 		}
 
-		// This flag is set by the GameManager "next" button, and it skips the main menu and goes
+		// This flag is set by the GameManager "next" button, and it skips the main menu once and goes
 		// straight to vehicle selection.
 		if (GameManager.next)
 		{
+			GameManager.next = false;
 
 			selection_panel.SetActive(true);
 			Mainmenu_panel.SetActive(false);

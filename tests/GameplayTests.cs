@@ -95,6 +95,7 @@ public class GameplayTests
 		Assert.True(Interactable("Level3"));
 		Type("click SelectionNext", "click Level2", "wait 3.1", "click Pause", "click Home");
 		Assert.Equal("1000", Text("Coins"));
+		Assert.True(Shown("MainMenu"));
 
 		Start(null, ("levels", 5));
 		Level(2);
