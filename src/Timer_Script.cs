@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class Timer_Script : MonoBehaviour {
     public Text timer;
 
-	private int abc;
+	private int seconds;
 	float Count;
 
 	 float Zero;
@@ -68,16 +68,16 @@ public class Timer_Script : MonoBehaviour {
 			
 				Count -= Time.deltaTime;
 				// The cast truncates toward zero, so the text shows 0:00 within the last second
-				// before abc reaches zero.
-				abc =(int)Count;
-			timer.text = string.Format("{0}:{1:00}", abc/60, abc%60);
+				// before seconds reaches zero.
+				seconds =(int)Count;
+			timer.text = string.Format("{0}:{1:00}", seconds/60, seconds%60);
 
 			
 		
 
 			// Once the time runs out, this runs every frame and calls levelfail_fn again each
 			// time.
-			if(abc <=  0){
+			if(seconds <=  0){
 
 				timer.text = Zero.ToString();
 
