@@ -16,6 +16,6 @@ public static class SavaDataManger
     /// All three fields are static and start at 0 until something sets them.
     /// </summary>
     public static int Day=0;
-    public static int Mouth=0;
+    public static int Month=0;
     public static int Year=0;
 }
