@@ -8,17 +8,17 @@ public class GameManager : MonoBehaviour
 	public Color secondary;
 	public Text levelcoins_text;
 	public static bool lvlcomplete;
-	public static int levelcoions_int;
+	public static int levelcoins_int;
 	public GameObject lvlpos;
 	public Scrollbar _gear;
 	public AudioSource horn, reversebeep;
 	public GameObject doubleindicator, doubleindicator2;
-	public static bool godoubel;
+	public static bool godouble;
 	public GameObject rcccam, levels;
 	public static bool next = false;
 	public Text levelcoinsearned;
 	public GameObject levels_instruction, rateuspanel;
-	public static bool isaccelator, issteering;
+	public static bool isaccelerator, issteering;
 	public GameObject level1displayscene, levelonedisplaytruck, displaypanel, level1arrows;
 	public GameObject  level1ins;
 	public Button reverse, forward, doubleindicatores;
@@ -30,7 +30,7 @@ public class GameManager : MonoBehaviour
 	void Start()
 	{
 		instance = this;
-		isaccelator = true;
+		isaccelerator = true;
 		issteering = true;
 		forward.GetComponent<Image>().color = secondary;
 		if (PlayerPrefs.GetInt("Removeads") == 0)
@@ -48,7 +48,7 @@ public class GameManager : MonoBehaviour
 			displaypanel.SetActive(true);
 			Invoke("afterfirstdisplay", 6.7f);
 		}
-		godoubel = false;
+		godouble = false;
 		lvlcomplete = false;
 		// lvlnumber is 1-based: level 3 uses child 2 of lvlpos, levels and levels_instruction, so
 		// it must stay within each child count.
@@ -59,19 +59,19 @@ public class GameManager : MonoBehaviour
 		// number keeps the previous static value.
 		if (MM_Manager.lvlnumber == 1 || MM_Manager.lvlnumber == 2 || MM_Manager.lvlnumber == 3)
 		{
-			GameManager.levelcoions_int = 1000;
+			GameManager.levelcoins_int = 1000;
 		}
 		if (MM_Manager.lvlnumber == 4 || MM_Manager.lvlnumber == 5 || MM_Manager.lvlnumber == 6)
 		{
-			GameManager.levelcoions_int = 2000;
+			GameManager.levelcoins_int = 2000;
 		}
 		if (MM_Manager.lvlnumber == 7 || MM_Manager.lvlnumber == 8)
 		{
-			GameManager.levelcoions_int = 4500;
+			GameManager.levelcoins_int = 4500;
 		}
 		if (MM_Manager.lvlnumber == 9 || MM_Manager.lvlnumber == 10)
 		{
-			GameManager.levelcoions_int = 5000;
+			GameManager.levelcoins_int = 5000;
 		}
 
 		// Level 1 gets its trailer and instructions after the intro instead.
@@ -167,14 +167,14 @@ public class GameManager : MonoBehaviour
 	{
 		// Stores only this level's reward, and MM_Manager adds it to "totalcoins" when it sees
 		// lvlcomplete.
-		PlayerPrefs.SetInt("coins", levelcoions_int);
+		PlayerPrefs.SetInt("coins", levelcoins_int);
 	}
 	public void levelcomplete_fn()
 	{
 		lvlcomplete = true;
 		gameplay_panel.SetActive(false);
 		levelcomplete_panel.SetActive(true);
-		levelcoinsearned.text = levelcoions_int.ToString();
+		levelcoinsearned.text = levelcoins_int.ToString();
 		coinscollected();
 		// "levels" holds the highest completed level number and is never lowered here.
 		if (PlayerPrefs.GetInt("levels") <= MM_Manager.lvlnumber) // lock system
@@ -191,8 +191,8 @@ public class GameManager : MonoBehaviour
 	}
 	public void doubleindicator_fn()
 	{
-		godoubel = !godoubel;
-		if (godoubel)
+		godouble = !godouble;
+		if (godouble)
 		{
 			doubleindicator.SetActive(true);
 			if (MM_Manager.lvlnumber == 2)
@@ -223,14 +223,14 @@ public class GameManager : MonoBehaviour
 	/// </summary>
 	public void controlswithch()
 	{
-		if (!issteering && !isaccelator)
+		if (!issteering && !isaccelerator)
 		{
-			isaccelator = true;
+			isaccelerator = true;
 			titltins.SetActive(true);
 			RCC_Settings.instance.useAccelerometerForSteering = true;
 			RCC_Settings.instance.useSteeringWheelForSteering = false;
 		}
-		else if (!issteering && isaccelator)
+		else if (!issteering && isaccelerator)
 		{
 			issteering = true;
 			titltins.SetActive(false);
@@ -240,7 +240,7 @@ public class GameManager : MonoBehaviour
 
 		else
 		{
-			isaccelator = false;
+			isaccelerator = false;
 			issteering = false;
 			titltins.SetActive(false);
 			RCC_Settings.instance.useAccelerometerForSteering = false;
