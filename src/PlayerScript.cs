@@ -51,7 +51,7 @@ public class PlayerScript : MonoBehaviour {
 	{
 		if(other.gameObject.tag == "stone"){
 
-			GameObject g = Instantiate(Prefabsexp, pos.transform.position, Quaternion.identity);
+			Instantiate(Prefabsexp, pos.transform.position, Quaternion.identity);
 
 			this.Invoke("makeitblack",0.8f);
 

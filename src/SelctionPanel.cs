@@ -12,7 +12,7 @@ public class SelctionPanel : MonoBehaviour
         {
             // A missing "Guide" key reads as 0, so the guide shows; any nonzero value counts as
             // finished.
-            return PlayerPrefs.GetInt("Guide", 0) == 0 ? false : true;
+            return PlayerPrefs.GetInt("Guide", 0) != 0;
         }
     }
     void Start()
