@@ -13,11 +13,10 @@ public interface ILorroFenSdk{
     void CloseAd(int adType);//关闭指定类型的广告
 
     //充值接口
-    void Pay(string productid, string productname, string productdesc, int price);
-
     /// <summary>
     /// Purchases are made through Pay with a product id, name, description and an integer price.
     /// </summary>
+    void Pay(string productid, string productname, string productdesc, int price);
     void CheckPay();
   
     void UseRedemptionCode(string redeemCode);
