@@ -67,8 +67,8 @@ public class Timer_Script : MonoBehaviour {
 			
 			
 				Count -= Time.deltaTime;
-				// The cast truncates toward zero, so the text shows 0:00 within the last second
-				// before seconds reaches zero.
+				// The cast truncates toward zero, so seconds is already 0, and the level fails, within
+				// the last second before Count reaches zero.
 				seconds =(int)Count;
 			timer.text = string.Format("{0}:{1:00}", seconds/60, seconds%60);
 
